@@ -325,6 +325,7 @@ namespace WinTEG_V3
 						MessageBox.Show("Valeur incorrecte.");
 					}
 				}
+				cr.Dispose();
 			}
 		}
 
@@ -361,6 +362,7 @@ namespace WinTEG_V3
 						if (quelParamètrePose==2) MessageBox.Show("Impossible de lire la valeur du taux de pénalité.\nFormat incorrect.");
 					}
 				}
+				cr.Dispose();
 			}
 		}
 
@@ -422,7 +424,7 @@ namespace WinTEG_V3
 					if (soustraire) operateur = " - ";
 					string theNewShortName = e1.LongName + operateur + e2.LongName;
 					ChoixOpeBinaire cr = new ChoixOpeBinaire(theNewShortName); cr.ShowDialog();
-					if (!cr.ok) return;
+					if (!cr.ok) { cr.Dispose(); return; }
 					try
 					{
 						int ech = int.Parse(cr.tboxEch2surEch1.Text);
@@ -434,6 +436,7 @@ namespace WinTEG_V3
 					{
 						MessageBox.Show("Paramètre incorrect.");
 					}
+					cr.Dispose();
 				}
 			}
 		}

@@ -39,7 +39,7 @@ namespace WinTEG_V3
 			theScenario.AppendChild(elem);
 			XmlElement dateRef = theScenario.CreateElement("DateRéférence");
 			dateRef.SetAttribute("DateEchéanceZéro",referenceDateEch1.ToLongDateString());
-			dateRef.SetAttribute("ShortDateEchéanceZéro",referenceDateEch1.ToShortDateString());
+			dateRef.SetAttribute("ShortDateEchéanceZéro",referenceDateEch1.ToString("d",CultureInfo.InvariantCulture));
 			theScenario.DocumentElement.AppendChild(dateRef);
 		}
 
@@ -50,7 +50,7 @@ namespace WinTEG_V3
 			if (xnl.Count != 1) return DateTime.Now;
 			XmlElement xe = (XmlElement) xnl.Item(0);
 			string theDate = xe.GetAttribute("ShortDateEchéanceZéro");
-			return DateTime.Parse(theDate);
+			return DateTime.Parse(theDate,CultureInfo.InvariantCulture);
 		}
 
 
@@ -127,7 +127,7 @@ namespace WinTEG_V3
 				for (int i=0 ; i < fr.Count ; i++)
 				{
 					XmlElement Element = (XmlElement) fr.Item(i);
-					double Monta = double.Parse(Element.GetAttribute("Montant"));
+					double Monta = double.Parse(Element.GetAttribute("Montant"),CultureInfo.InvariantCulture);
 					if (Monta > 0.0)
 					{
 						TotalDonne += Monta;						
@@ -142,8 +142,8 @@ namespace WinTEG_V3
 				if (DetteNode!=null)
 				{
 					XmlElement Dette1 = (XmlElement) DetteNode;
-					double Dett = double.Parse(Dette1.GetAttribute("Montant"));
-					double Tausem = double.Parse(Dette1.GetAttribute("TauxParEchéance"));
+					double Dett = double.Parse(Dette1.GetAttribute("Montant"),CultureInfo.InvariantCulture);
+					double Tausem = double.Parse(Dette1.GetAttribute("TauxParEchéance"),CultureInfo.InvariantCulture);
 					TaoRemboursements += Dett;
 					TauxEmprunte = Tausem;
 					Observations += Dette1.GetAttribute("Info") + "\n";
@@ -153,7 +153,7 @@ namespace WinTEG_V3
 				if (ModulationNode!=null)
 				{
 					XmlElement Modul1 = (XmlElement) ModulationNode;
-					double Modulation = double.Parse(Modul1.GetAttribute("TauxDeModulation"));
+					double Modulation = double.Parse(Modul1.GetAttribute("TauxDeModulation"),CultureInfo.InvariantCulture);
 					RemboursMensuel *= (1.0+Modulation); 
 					Observations += Modul1.GetAttribute("Info") + "\n";
 				}
@@ -164,7 +164,7 @@ namespace WinTEG_V3
 				{
 					XmlElement Remboursement = (XmlElement) RembsNode;
 					FurieuseFinale = int.Parse(Remboursement.GetAttribute("DernièreEchéance"));
-					RemboursMensuel = double.Parse(Remboursement.GetAttribute("MontantMensualité"));
+					RemboursMensuel = double.Parse(Remboursement.GetAttribute("MontantMensualité"),CultureInfo.InvariantCulture);
 					if (AdwareV3.english)  Observations += "monthly payments " + String.Format(CultureInfo.CurrentCulture,"{0:c}", RemboursMensuel) + "\n";
 					else Observations += "remboursements de " + String.Format(CultureInfo.CurrentCulture,"{0:c}",RemboursMensuel) + " par échéance\n";
 				}
@@ -176,7 +176,7 @@ namespace WinTEG_V3
 				if (FraisSupplNode!=null)
 				{											
 					XmlElement FraisSuppl = (XmlElement) FraisSupplNode;
-					FraisSupplGlobaux = double.Parse(FraisSuppl.GetAttribute("Montant"));
+					FraisSupplGlobaux = double.Parse(FraisSuppl.GetAttribute("Montant"),CultureInfo.InvariantCulture);
 					Observations += FraisSuppl.GetAttribute("Info");	
 				}
 				TotalDonne += FraisSupplGlobaux;
@@ -188,8 +188,8 @@ namespace WinTEG_V3
 				for (int i=0 ; i < fr.Count ; i++)
 				{
 					XmlElement Element = (XmlElement) fr.Item(i);
-					double Monta = double.Parse(Element.GetAttribute("Montant"));
-					double PenalTaux = double.Parse(Element.GetAttribute("TauxDePénalité"));
+					double Monta = double.Parse(Element.GetAttribute("Montant"),CultureInfo.InvariantCulture);
+					double PenalTaux = double.Parse(Element.GetAttribute("TauxDePénalité"),CultureInfo.InvariantCulture);
 					TotalDonne += Monta;
 					TotalFrais += Monta * PenalTaux;					
 					TaoRemboursements -= Monta * (1.0 - PenalTaux);
@@ -257,15 +257,15 @@ namespace WinTEG_V3
 			XmlElement RD = theScenario.CreateElement("RemboursementsDuCrédit");
 			RD.SetAttribute("PremièreEchéance",premiereEcheance.ToString());
 			RD.SetAttribute("DernièreEchéance",derniereEcheance.ToString());
-			RD.SetAttribute("MontantMensualité",mensualiteHorsFrais.ToString());		
+			RD.SetAttribute("MontantMensualité",mensualiteHorsFrais.ToString(CultureInfo.InvariantCulture));		
 			theScenario.DocumentElement.AppendChild(RD);
 		}
 		public void AjouteDette(int echeance,double montant,double taux,string info)
 		{
 			XmlElement RD = theScenario.CreateElement("DetteDuCrédit");
 			RD.SetAttribute("Echéance",echeance.ToString());
-			RD.SetAttribute("TauxParEchéance",taux.ToString());
-			RD.SetAttribute("Montant",montant.ToString());
+			RD.SetAttribute("TauxParEchéance",taux.ToString(CultureInfo.InvariantCulture));
+			RD.SetAttribute("Montant",montant.ToString(CultureInfo.InvariantCulture));
 			RD.SetAttribute("Info",info);
 			theScenario.DocumentElement.AppendChild(RD);
 		}
@@ -274,7 +274,7 @@ namespace WinTEG_V3
 		{
 			XmlElement RD = theScenario.CreateElement("FraisParEchéance");
 			RD.SetAttribute("EchéanceDébut",echeance.ToString());
-			RD.SetAttribute("Montant",valeur.ToString());
+			RD.SetAttribute("Montant",valeur.ToString(CultureInfo.InvariantCulture));
 			RD.SetAttribute("Info",info);
 			theScenario.DocumentElement.AppendChild(RD);
 		}
@@ -283,7 +283,7 @@ namespace WinTEG_V3
 		{
 			XmlElement RD = theScenario.CreateElement("Frais");
 			RD.SetAttribute("Echéance",echeance.ToString());
-			RD.SetAttribute("Montant",montant.ToString());
+			RD.SetAttribute("Montant",montant.ToString(CultureInfo.InvariantCulture));
 			RD.SetAttribute("Info",info);
 			theScenario.DocumentElement.AppendChild(RD);
 		}
@@ -293,7 +293,7 @@ namespace WinTEG_V3
 		{
 			XmlElement RD = theScenario.CreateElement("ModulationDesMensualités");
 			RD.SetAttribute("EchéanceDeDébut",echeance.ToString());
-			RD.SetAttribute("TauxDeModulation",taux.ToString());
+			RD.SetAttribute("TauxDeModulation",taux.ToString(CultureInfo.InvariantCulture));
 			RD.SetAttribute("Info",info);			
 			theScenario.DocumentElement.AppendChild(RD);
 		}
@@ -302,8 +302,8 @@ namespace WinTEG_V3
 		{
 			XmlElement RD = theScenario.CreateElement("RemboursementPartielAnticipé");
 			RD.SetAttribute("Echéance",echeance.ToString());
-			RD.SetAttribute("Montant",montant.ToString());
-			RD.SetAttribute("TauxDePénalité",tauxPenalite.ToString());
+			RD.SetAttribute("Montant",montant.ToString(CultureInfo.InvariantCulture));
+			RD.SetAttribute("TauxDePénalité",tauxPenalite.ToString(CultureInfo.InvariantCulture));
 			theScenario.DocumentElement.AppendChild(RD);
 		}
 
@@ -327,7 +327,7 @@ namespace WinTEG_V3
 			else
 			{
 				if (nodes.Count > 1) throw new Exception("Invalid internal structure for the XmlDocument");
-				nodes.Item(0).FirstChild.Value = t;
+				nodes.Item(0).InnerText = t;
 			}
 		}
 
@@ -336,7 +336,7 @@ namespace WinTEG_V3
 			XmlNodeList nodes = theScenario.DocumentElement.GetElementsByTagName("Titre");
 			if (nodes.Count < 1) return null;
 			if (nodes.Count > 1) throw new Exception("Invalid internal structure for the XmlDocument");
-			return nodes.Item(0).FirstChild.Value;
+			return nodes.Item(0).InnerText;
 		}
 
 	}

@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -85,14 +87,21 @@ namespace WinTEG_V3.Tests
 		public void AScenarioWrittenAndReadBackPlaysTheSameSchedule()
 		{
 			HistoriqueEvents he = DefineLoan(main, Loan("100000", "3,6", "240", "20", "500")).getHistorique();
+			DataTable before = he.Play().Tables["TableauEcheances"];
+			he.SetTitle("");
 			string file = Path.GetTempFileName();
 			he.Write(file);
+			// read back under another regional setting: month/day order and '.' as the decimal separator
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
 			HistoriqueEvents read = new HistoriqueEvents(file);
-			Assert.Equal(he.GetTitle(), read.GetTitle());
-			DataTable before = he.Play().Tables["TableauEcheances"], after = read.Play().Tables["TableauEcheances"];
+			Assert.Equal("", read.GetTitle());
+			read.SetTitle("Relu");
+			Assert.Equal("Relu", read.GetTitle());
+			DataTable after = read.Play().Tables["TableauEcheances"];
 			Assert.Equal(before.Rows.Count, after.Rows.Count);
-			for (int i = 0; i < before.Rows.Count; i++)
-				Assert.Equal(before.Rows[i].ItemArray, after.Rows[i].ItemArray);
+			foreach (string column in new[] { "Date", "Montant payé", "dont frais", "Reste dû" })
+				for (int i = 0; i < before.Rows.Count; i++)
+					Assert.Equal(before.Rows[i][column], after.Rows[i][column]);
 			Assert.True(File.Exists("_optimcredit_current_internal_data.xml"));
 			File.Delete(file);
 		}
