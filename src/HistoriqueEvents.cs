@@ -99,17 +99,17 @@ namespace WinTEG_V3
 		public DataSet Play()
 		{
 			this.Write("_optimcredit_current_internal_data.xml");
-			double TaoRemboursements = 0.0;
+			double ResteDu = 0.0;
 			int Numero = 0;
 			DataSet EcheancierDataSet = newEcheancierResultTable();
 			DataTable TableauEcheances = EcheancierDataSet.Tables["TableauEcheances"];
-			DateTime DateFrancaise = getDatePremiereEcheance();
-			DateFrancaise = DateFrancaise.AddMonths(-1);
+			DateTime DateEcheance = getDatePremiereEcheance();
+			DateEcheance = DateEcheance.AddMonths(-1);
 
 			bool Fini = false;	
 			
 			//Valeurs par default
-			int FurieuseFinale = 999;		
+			int DerniereEcheance = 999;		
 			double TauxEmprunte = 0.0;
 			double FraisSupplGlobaux = 0.0;
 			double RemboursMensuel = 0.0;
@@ -119,7 +119,7 @@ namespace WinTEG_V3
 				double TotalDonne = 0.0;
 				double TotalRecu = 0.0;
 				double TotalFrais = 0.0;
-				double Part_de_cet_echeance_qui_sont_les_interets = TaoRemboursements * TauxEmprunte;
+				double Part_de_cet_echeance_qui_sont_les_interets = ResteDu * TauxEmprunte;
 				string Observations = "";
 				
 
@@ -127,13 +127,13 @@ namespace WinTEG_V3
 				for (int i=0 ; i < fr.Count ; i++)
 				{
 					XmlElement Element = (XmlElement) fr.Item(i);
-					double Monta = double.Parse(Element.GetAttribute("Montant"),CultureInfo.InvariantCulture);
-					if (Monta > 0.0)
+					double Montant = double.Parse(Element.GetAttribute("Montant"),CultureInfo.InvariantCulture);
+					if (Montant > 0.0)
 					{
-						TotalDonne += Monta;						
-						TotalFrais += Monta;
+						TotalDonne += Montant;						
+						TotalFrais += Montant;
 					}
-					else TotalRecu -= Monta;					
+					else TotalRecu -= Montant;					
 					string Notice = Element.GetAttribute("Info");
 					if (Notice!=null) Observations += Notice + "\n";		
 				}
@@ -142,10 +142,10 @@ namespace WinTEG_V3
 				if (DetteNode!=null)
 				{
 					XmlElement Dette1 = (XmlElement) DetteNode;
-					double Dett = double.Parse(Dette1.GetAttribute("Montant"),CultureInfo.InvariantCulture);
-					double Tausem = double.Parse(Dette1.GetAttribute("TauxParEchéance"),CultureInfo.InvariantCulture);
-					TaoRemboursements += Dett;
-					TauxEmprunte = Tausem;
+					double MontantDette = double.Parse(Dette1.GetAttribute("Montant"),CultureInfo.InvariantCulture);
+					double TauxParEcheance = double.Parse(Dette1.GetAttribute("TauxParEchéance"),CultureInfo.InvariantCulture);
+					ResteDu += MontantDette;
+					TauxEmprunte = TauxParEcheance;
 					Observations += Dette1.GetAttribute("Info") + "\n";
 				}
 
@@ -163,13 +163,13 @@ namespace WinTEG_V3
 				if (RembsNode!=null)
 				{
 					XmlElement Remboursement = (XmlElement) RembsNode;
-					FurieuseFinale = int.Parse(Remboursement.GetAttribute("DernièreEchéance"));
+					DerniereEcheance = int.Parse(Remboursement.GetAttribute("DernièreEchéance"));
 					RemboursMensuel = double.Parse(Remboursement.GetAttribute("MontantMensualité"),CultureInfo.InvariantCulture);
 					if (AdwareV3.english)  Observations += "monthly payments " + String.Format(CultureInfo.CurrentCulture,"{0:c}", RemboursMensuel) + "\n";
 					else Observations += "remboursements de " + String.Format(CultureInfo.CurrentCulture,"{0:c}",RemboursMensuel) + " par échéance\n";
 				}
 				TotalDonne += RemboursMensuel;
-				TaoRemboursements -= RemboursMensuel;
+				ResteDu -= RemboursMensuel;
 
 				XmlNode FraisSupplNode = theScenario.SelectSingleNode("/ScénarioOptimCrédit/FraisParEchéance[@EchéanceDébut='" + Numero + "']" );
 						
@@ -188,25 +188,25 @@ namespace WinTEG_V3
 				for (int i=0 ; i < fr.Count ; i++)
 				{
 					XmlElement Element = (XmlElement) fr.Item(i);
-					double Monta = double.Parse(Element.GetAttribute("Montant"),CultureInfo.InvariantCulture);
+					double Montant = double.Parse(Element.GetAttribute("Montant"),CultureInfo.InvariantCulture);
 					double PenalTaux = double.Parse(Element.GetAttribute("TauxDePénalité"),CultureInfo.InvariantCulture);
-					TotalDonne += Monta;
-					TotalFrais += Monta * PenalTaux;					
-					TaoRemboursements -= Monta * (1.0 - PenalTaux);
+					TotalDonne += Montant;
+					TotalFrais += Montant * PenalTaux;					
+					ResteDu -= Montant * (1.0 - PenalTaux);
 					if (AdwareV3.english) Observations += "One-time payment of " + 
-							   String.Format(CultureInfo.CurrentCulture,"{0:c}", Monta) +
+							   String.Format(CultureInfo.CurrentCulture,"{0:c}", Montant) +
 							   " minus " + (PenalTaux * 100.0) +
 							   " percent fees\n";
-					else Observations += "Remboursement partiel anticipé de " + String.Format(CultureInfo.CurrentCulture,"{0:c}",Monta) +
+					else Observations += "Remboursement partiel anticipé de " + String.Format(CultureInfo.CurrentCulture,"{0:c}",Montant) +
 										    " réduit par " + (PenalTaux * 100.0) + "% de pénalité\n";
 				}
 				
 				
 
-				if (TaoRemboursements < 0.0 || Numero == FurieuseFinale)
+				if (ResteDu < 0.0 || Numero == DerniereEcheance)
 				{
-                    TotalDonne += TaoRemboursements;
-					TaoRemboursements = 0;	
+                    TotalDonne += ResteDu;
+					ResteDu = 0;	
 					Fini = true;
 				}
 
@@ -220,29 +220,29 @@ namespace WinTEG_V3
 
 				if (TotalDonne != 0.0)
 				{
-					double deces = 100.0 * Part_de_cet_echeance_qui_sont_les_interets / TotalDonne;
-					newRow["dont Intérêts"] = "" + String.Format(CultureInfo.CurrentCulture,"{0:#0.00}",deces) + "%";
+					double PourcentageInterets = 100.0 * Part_de_cet_echeance_qui_sont_les_interets / TotalDonne;
+					newRow["dont Intérêts"] = "" + String.Format(CultureInfo.CurrentCulture,"{0:#0.00}",PourcentageInterets) + "%";
 				}
 				else newRow["dont Intérêts"] = "-";
 
 				newRow["dont frais"] = TotalFrais;
 
 				newRow["Notes"] = Observations;
-				newRow["Date"] = DateFrancaise;
-				if (TaoRemboursements > 0.0) newRow["Reste dû"] = TaoRemboursements;
+				newRow["Date"] = DateEcheance;
+				if (ResteDu > 0.0) newRow["Reste dû"] = ResteDu;
 
 				TableauEcheances.Rows.Add(newRow);
 				Numero++;
-				DateFrancaise = DateFrancaise.AddMonths( 1 );
-				if (TaoRemboursements <= 0 && Numero>1) Fini = true;
-				else TaoRemboursements*=(1.0+TauxEmprunte);
+				DateEcheance = DateEcheance.AddMonths( 1 );
+				if (ResteDu <= 0 && Numero>1) Fini = true;
+				else ResteDu*=(1.0+TauxEmprunte);
 			}
 
-			if (TaoRemboursements>0 || TaoRemboursements<0 )
+			if (ResteDu>0 || ResteDu<0 )
 			{
 				DataRow newRow = TableauEcheances.NewRow();
 				newRow["DateID"] = Numero;
-				newRow["Montant payé"] = TaoRemboursements;
+				newRow["Montant payé"] = ResteDu;
 				TableauEcheances.Rows.Add(newRow);
 			}
 			return EcheancierDataSet;
