@@ -290,12 +290,12 @@ namespace WinTEG_V3 {
 
             
             double finImp = impot - reduction;
-            double daillemoiunebiere = 20;
+            double reductionTeledeclaration = 20;
             // The 20 euro discount is only taken when the remaining tax exceeds it, so the final
             // figure never goes below zero through this step.
-            if (finImp > daillemoiunebiere) {
-                AppendText(Color.Empty, "Réduction de "+daillemoiunebiere+" euros pour télédéclaration et télépaiment"+ "\n");
-                finImp = finImp - daillemoiunebiere;
+            if (finImp > reductionTeledeclaration) {
+                AppendText(Color.Empty, "Réduction de "+reductionTeledeclaration+" euros pour télédéclaration et télépaiment"+ "\n");
+                finImp = finImp - reductionTeledeclaration;
             }
             AppendText(Color.Red, "Impôts sur les revenus : " + (finImp) + "\n");
 		}
