@@ -92,7 +92,7 @@ namespace WinTEG_V3
 		    this.buttonInitEmprunt.Size = new System.Drawing.Size(232, 40);
 		    this.buttonInitEmprunt.TabIndex = 0;
 		    this.buttonInitEmprunt.Text = "Définir un nouvel emprunt";
-		    this.buttonInitEmprunt.Click += new System.EventHandler(this.button1_Click);
+		    this.buttonInitEmprunt.Click += new System.EventHandler(this.buttonInitEmprunt_Click);
 		    // 
 		    // groupBox1
 		    // 
@@ -114,7 +114,7 @@ namespace WinTEG_V3
 		    this.button1.Size = new System.Drawing.Size(232, 40);
 		    this.button1.TabIndex = 7;
 		    this.button1.Text = "Définir un nouveau placement";
-		    this.button1.Click += new System.EventHandler(this.button1_Click_1);
+		    this.button1.Click += new System.EventHandler(this.button1_Click);
 		    // 
 		    // bSoustraire
 		    // 
@@ -242,7 +242,7 @@ namespace WinTEG_V3
 		}
 		#endregion
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void buttonInitEmprunt_Click(object sender, System.EventArgs e)
 		{
 			DefinirUnEmprunt de = new DefinirUnEmprunt();
 			de.ShowDialog();
@@ -313,11 +313,11 @@ namespace WinTEG_V3
 				{
 					try
 					{
-                        double var = double.Parse(cr.getTextBoxVariation().Text) / 100.0;
+                        double variation = double.Parse(cr.getTextBoxVariation().Text) / 100.0;
 						int ech = int.Parse(cr.getTextBoxEcheance().Text);
 						HistoriqueEvents lhe = theEcheancier.getHistorique().copy();
 						if (cr.titleHasBeenChanged)  lhe.SetTitle(cr.textBox1.Text);
-						lhe.AjouteModulation(ech,var,"modulation des remboursements");
+						lhe.AjouteModulation(ech,variation,"modulation des remboursements");
 						createNewEcheancier(lhe);
 					}
 					catch(FormatException)
@@ -347,12 +347,12 @@ namespace WinTEG_V3
 					{
 						int ech = int.Parse(cr.tboxEcheance.Text);
 						quelParamètrePose = 1;
-						double monta = Double.Parse(cr.tboxMontant.Text, NumberStyles.Currency);
+						double montant = Double.Parse(cr.tboxMontant.Text, NumberStyles.Currency);
 						quelParamètrePose = 2;
 						double taux = Double.Parse(cr.tboxTauxPenalite.Text) / 100.0;
 						HistoriqueEvents lhe = theEcheancier.getHistorique().copy();
 						if (cr.titleHasBeenChanged)  lhe.SetTitle(cr.textBox1.Text);
-						lhe.AjouteRemboursementAnticipe(ech,monta,taux);
+						lhe.AjouteRemboursementAnticipe(ech,montant,taux);
 						createNewEcheancier(lhe);
 					}
 					catch(FormatException)
@@ -367,7 +367,7 @@ namespace WinTEG_V3
 		}
 
 
-		private void button1_Click_1(object sender, System.EventArgs e)
+		private void button1_Click(object sender, System.EventArgs e)
 		{
 			Echeancier theEcheancier =(Echeancier) listbEch.SelectedItem;
 			ChoixPlacementPonctuel cr = new ChoixPlacementPonctuel(theEcheancier.LongName);
@@ -377,8 +377,8 @@ namespace WinTEG_V3
 				try
 				{
 					int ech = int.Parse(cr.tboxEcheance.Text);
-					double monta = Double.Parse(cr.tboxMontant.Text);
-					double rembours = Double.Parse(cr.tboxTauxFraisEntree.Text) / 100.0;
+					double montant = Double.Parse(cr.tboxMontant.Text);
+					double tauxFraisEntree = Double.Parse(cr.tboxTauxFraisEntree.Text) / 100.0;
 					double taux = Double.Parse(cr.tboxRendement.Text) / 100.0;
 					MessageBox.Show("Module non fonctionnel pour le moment");
 				}
